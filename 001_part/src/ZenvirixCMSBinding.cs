@@ -1,0 +1,24 @@
+using UnityEngine;
+
+//If you delete these lines it wont work at all
+#if UNITY_IPHONE && !UNITY_EDITOR
+using System.Runtime.InteropServices;
+#endif
+
+public class ZenvirixCMSBinding : MonoBehaviour {
+
+	#if UNITY_IPHONE && !UNITY_EDITOR
+	[DllImport ("__Internal")]
+	private static extern void _sendMessage(string sMessage);
+	#else
+	private static void _sendMessage(string sMessage){
+	}
+	#endif
+	//you will use this one
+
+	public static void sendMessage(string appSignature){
+
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+			_sendMessage (appSignature);
+	}
+}
