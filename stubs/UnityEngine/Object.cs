@@ -13,12 +13,16 @@ namespace UnityEngine
         /// <summary>As in the engine, an object tests false once it is destroyed, or when null.</summary>
         public static implicit operator bool(Object obj) => obj is not null && !obj.destroyed;
 
-        /// <summary>Calls OnDestroy on the object's components and takes it out of the scene at once.</summary>
+        /// <summary>
+        /// Calls OnDestroy on the object's components that have woken and takes it out of the scene
+        /// at once.
+        /// </summary>
         public static void Destroy(GameObject obj)
         {
             foreach (Component component in obj.components)
             {
-                Engine.Send(component, "OnDestroy");
+                if (component.awake)
+                    Engine.Send(component, "OnDestroy");
                 component.destroyed = true;
             }
             obj.destroyed = true;
