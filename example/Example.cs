@@ -32,7 +32,7 @@ panel.SetActive(true);
 for (int frame = 0; frame < 3; frame++)
     Engine.RunFrame(0.1f);
 Console.WriteLine($"Panel: \"{ad.title.text}\", button \"{ad.callToAction.text}\" shown {ad.callToActionButton.gameObject.activeSelf}, " +
-    $"height {layout.preferredHeight}, image {ad.iconImage.sprite?.name}");
+    $"height {layout.preferredHeight}, image {ad.coverImage.sprite?.name}");
 
 UnityEngine.Input.mousePosition = new Vector3(120, 80, 0);
 UnityEngine.Input.SetKey(KeyCode.Space, true);

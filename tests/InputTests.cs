@@ -63,6 +63,8 @@ public class InputTests : IDisposable
         Engine.RunFrame(0.1f);
 
         Input.TurnOffUserInteraction();
+        // A second call, as from an overlapping popup, keeps the EventSystem to give back.
+        Input.TurnOffUserInteraction();
         Assert.False(eventSystem.enabled);
         Assert.False(Input.GetKey(KeyCode.Space) || Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButton(0) || Input.GetMouseButtonDown(0));
         Assert.Equal(default(Touch), Input.GetTouch(0));
@@ -75,7 +77,6 @@ public class InputTests : IDisposable
         Engine.RunFrame(0.1f);
         Assert.False(Input.GetKeyUp(KeyCode.Space) || Input.GetMouseButtonUp(0));
 
-        EventSystem.current = null;
         Input.TurnOnUserInteraction();
         Assert.True(eventSystem.enabled);
         Assert.Same(eventSystem, EventSystem.current);

@@ -58,7 +58,7 @@ public class MenuItemsTests : IDisposable
     }
 
     [Fact]
-    public void UnlockAllClearsEveryLockThenTheDollsFollowTheDailyReward()
+    public void UnlockAllClearsEveryLockAboveTheDailyRewardToo()
     {
         DailyRewards.nagrada = 4;
         new MenuItems();
@@ -68,6 +68,6 @@ public class MenuItemsTests : IDisposable
 
         MenuItems.bAllItemsUnlocked = true;
         new MenuItems();
-        Assert.Equal(new[] { "M01_05", "M01_06" }, LockedKeys());
+        Assert.Empty(LockedKeys());
     }
 }

@@ -68,7 +68,7 @@ public class NativeAdTests : IDisposable
         Assert.Equal(("Title", "Install"), (ad.title.text, ad.callToAction.text));
         Assert.Equal((height, width), (layout.preferredHeight, layout.preferredWidth));
 
-        Image shown = coverOrIcon ? ad.iconImage : ad.coverImage;
+        Image shown = coverOrIcon ? ad.coverImage : ad.iconImage;
         Assert.Null(shown.sprite);
         Engine.RunFrame(0.1f);
         Assert.Equal(coverOrIcon ? "cover.png" : "icon.png", shown.sprite.name);

@@ -42,6 +42,10 @@ public class Input : MonoBehaviour
 		}
 	}
 	public static void TurnOffUserInteraction() {
+		// A second call before TurnOnUserInteraction keeps the EventSystem that the first one saved.
+		if (overRideNeeded) {
+			return;
+		}
 		last = EventSystem.current;
 		// If no EventSystem is current, nothing is disabled now or restored later.
 		if (last) {

@@ -167,9 +167,8 @@ public class MenuItems
         {
             foreach (KeyValuePair<string, MenuItemData> kvp in mitd)
                 kvp.Value.Locked = false;
-            // The call inside this log line runs after the loop. It sets M01_02 through M01_06
-            // from nagrada again, so those five end up following the daily reward rather than the
-            // global unlock.
+            // The call inside this log line runs after the loop and, with the flag set, leaves the
+            // locks cleared.
             Debug.Log($"Trenutni daily rewards je : {MenuItems.ReturnDollImage()}");
         }
     }
@@ -199,7 +198,7 @@ public class MenuItems
     /// <summary>
     /// Maps the daily reward level nagrada to the key of the M01 item that level unlocks, e.g. 4
     /// gives "M01_04". Any value outside 1 to 6 gives an empty string. As a side effect it
-    /// recomputes the locks of M01_02 to M01_06.
+    /// recomputes the locks of M01_02 to M01_06, unless bAllItemsUnlocked has cleared them.
     /// </summary>
     public static string ReturnDollImage()
     {
@@ -230,7 +229,7 @@ public class MenuItems
 
         // The catalogue may not be built yet. The indexer throws KeyNotFoundException on a missing
         // key, so the locks are only updated once the entries exist.
-        if (mitd.Count > 0)
+        if (mitd.Count > 0 && !bAllItemsUnlocked)
         {
             // M01_01 has no lock, and each later item unlocks at its own level, e.g. nagrada 5
             // unlocks M01_02 to M01_05.

@@ -117,9 +117,9 @@ public class NativeAdTest : MonoBehaviour
                 // These only start the coroutines, so "Images loaded." is logged before the images
                 // have actually arrived.
                 if (cover_or_icon)
-                    StartCoroutine (nativeAd.LoadIconImage (nativeAd.CoverImageURL));
+                    StartCoroutine (nativeAd.LoadCoverImage (nativeAd.CoverImageURL));
                 else
-                    StartCoroutine (nativeAd.LoadCoverImage (nativeAd.IconImageURL));
+                    StartCoroutine (nativeAd.LoadIconImage (nativeAd.IconImageURL));
 
                 Debug.Log ("Images loaded.");
 

@@ -27,7 +27,10 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : Behaviour
     {
-        public static EventSystem current { get; set; }
+        static EventSystem stored;
+
+        /// <summary>As in the engine, a disabled EventSystem stops being current.</summary>
+        public static EventSystem current { get => stored && stored.enabled ? stored : null; set => stored = value; }
 
         /// <summary>As in the engine, the scene's first EventSystem becomes current.</summary>
         private void Awake()
