@@ -10,7 +10,7 @@ public class Input : MonoBehaviour
     /// <summary>
     /// Pointer position reported while input is blocked, far outside any screen.
     /// </summary>
-    static Vector3 outsite = new Vector3(-55555, 555555, 55555);
+    static Vector3 outside = new Vector3(-55555, 555555, 55555);
 
     public static bool multiTouchEnabled;
     public static Vector3 mousePosition;
@@ -34,7 +34,7 @@ public class Input : MonoBehaviour
 			touchCount = 0;
 			// Callers must handle touches being null while blocked.
 			touches = null;
-			mousePosition = outsite;
+			mousePosition = outside;
 
 		} else {
             touchCount = UnityEngine.Input.touchCount;
