@@ -105,7 +105,6 @@ public class NativeAdTest : MonoBehaviour
         if (ZenvirixCMS.Instance.placementId != string.Empty)
         {
             nativeAd = new NativeAd (ZenvirixCMS.Instance.placementId);
-            nativeAd = nativeAd;
 
             nativeAd.RegisterGameObjectForImpression (gameObject, new Button[] { callToActionButton }, Camera.main);
 
